@@ -1,0 +1,27 @@
+using Newtonsoft.Json;
+using System.Diagnostics;
+
+namespace Obsalin
+{
+	public class TalnoraUser
+	{
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private TalnoraUser userData;
+
+		public TalnoraUser data
+		{
+			get
+			{
+				return this.userData;
+			}
+			set
+			{
+				this.userData = value;
+			}
+		}
+
+		public TalnoraUser()
+		{
+		}
+	}
+}
