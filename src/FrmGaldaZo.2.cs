@@ -4,15 +4,11 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Obsalin.Shared;
-using Serenity.Extensions;
-using Serenity.Services;
 using Sunny.UI;
-using Sunny.UI.Win32;
 using System;
 using System.Timers;
 using System.Windows.Forms;
 using WebView2.DevTools.Dom;
-using Z.ExtensionMethods;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Obsalin
@@ -39,6 +35,7 @@ namespace Obsalin
                 SaveToList.Enabled = false;
                 BtnOtherOptions.Enabled = false;
                 BtnActions.Enabled = false;
+                Progres.Value = 0;
                 Progres.Visible = true;
                 BtnExportToExcel.Visible = false;
                 // The flags are set before GetDetail is called, so anything GetDetail reads or
@@ -80,7 +77,7 @@ namespace Obsalin
             {
                 // The separator is decoded at runtime; StringSplitOptions.None keeps empty
                 // entries, so a doubled or trailing separator yields an empty string in the list.
-                var list = Session.Cfg.FilterUrls.Split(Module1.SERT("ꋕ", 1278124713), StringSplitOptions.None);
+                var list = Session.Cfg.FilterUrls.Split(new[] { Module1.SERT("ꋕ", 1278124713) }, StringSplitOptions.None);
                 Browser.InitFilterUrl(list, CoreWebView2WebResourceContext.All);
             }
         }

@@ -117,7 +117,7 @@ namespace Obsalin
                     if (addresses.Length > 0)
                     {
                         string address = await addresses[0].EvaluateFunctionAsync<string>(Module1.SERT("ࢹࣼ࣡\u08E2ࣼࢹࣲࢵࢲࢲࢹࢮ\u0894࢈\u0891\u0890", 318834908), addresses[0]);
-                        if (address.Contains(Module1.SERT("㊲", 1352282782)) && address.Split(Module1.SERT("ݱ", 712771421), StringSplitOptions.None) is string[] parts)
+                        if (address.Contains(Module1.SERT("㊲", 1352282782)) && address.Split(new[] { Module1.SERT("ݱ", 712771421) }, StringSplitOptions.None) is string[] parts)
                         {
                             Dt.City = parts.First();
                             Dt.Postal = parts[1];
@@ -125,7 +125,7 @@ namespace Obsalin
                         }
                         else
                         {
-                            string[] words = address.Split(Module1.SERT("팦퍸퍨팤", 945804058), StringSplitOptions.None);
+                            string[] words = address.Split(new[] { Module1.SERT("팦퍸퍨팤", 945804058) }, StringSplitOptions.None);
                             if (words.Length > 0)
                             {
                                 Dt.City = words.First();

@@ -1,0 +1,10 @@
+namespace Obsalin
+{
+    public class TalnoraUserImages
+    {
+    }
+
+    public class TalnoraShowroomAddress
+    {
+    }
+}
