@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Obsalin;
@@ -108,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void StartReadsTheSavedResultsBack()
+        public async Task StartReadsTheSavedResultsBack()
         {
             Account account;
             using (HostedPlugin first = HostedPlugin.Started(207))
@@ -118,7 +119,7 @@ namespace Tests
             }
             using (HostedPlugin second = new HostedPlugin(account))
             {
-                second.Start().Wait();
+                await second.Start();
 
                 Assert.Equal(2, HostedPlugin.Ui(() => second.Control<DataGridView>("GridResult").Rows.Count));
                 Assert.Equal(new[] { "Sunrise Residences", "Bayview Homes" }, second.Form.Result.Datas.Select(l => l.Name));
