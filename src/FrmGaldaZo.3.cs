@@ -168,6 +168,7 @@ namespace Obsalin
                     {
                         this.AddLog(string.Format(Module1.SERT("┺┘┉┹┘┉├└┑╝┎┉┘┍╝┆╍─╝╇╝┆╌─╝═╝┆╏─", 691742077), step, Dt.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData), Module1.SERT("\u124Fቨበቩ", 701895174), true);
                         this.Session.Targets.RemoveAll(t => t.Url == Dt.Url);
+                        base.Invoke(new Action(() => this.Progres.Value += 1));
                     }
                     else
                     {
@@ -240,6 +241,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 this.AddLog(string.Format(Module1.SERT("ᑵᑗᑆᑶᑗᑆᑓᑛᑞᐒᑁᑆᑗᑂᐒᑉᐂᑏᐒᐈᐒᑉᐃᑏ", 109646898), step, ex.Message), Module1.SERT("꧇꧰꧰ꧭ꧰", 78424450), true);
+                this.StopScrape();
             }
         }
     }

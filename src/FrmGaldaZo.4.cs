@@ -139,6 +139,7 @@ namespace Obsalin
                         this.qa = ex;
                         string message = string.Format(Module1.SERT("ﵖﵱﵤﵷﵱﵖﵦﵷﵤﵵﵠﴥﵶﵱﵠﵵﴥﵾﴵﵸﴥ﴿ﴥﵾﴴﵸ", 92601605), (object)this.pz, (object)this.qa.Message);
                         this.py.AddLog(message, Module1.SERT("\uE171\uE146\uE146\uE15B\uE146", 1386406196), true);
+                        this.py.ProcessReset();
                     }
                 }
                 catch (Exception exception)

@@ -6,9 +6,9 @@ namespace Obsalin
 	public class TalnoraUser
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private TalnoraUser userData;
+		private TalnoraUserData userData;
 
-		public TalnoraUser data
+		public TalnoraUserData data
 		{
 			get
 			{

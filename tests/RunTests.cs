@@ -49,6 +49,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ANonNumericLimitLogsTheErrorAndLeavesTheFormReady()
+        {
+            using (HostedPlugin host = HostedPlugin.Started(208))
+            {
+                HostedPlugin.Ui(() => host.Control<TextBox>("LimitResults").Text = "ten");
+                host.PressProcess();
+
+                Assert.False(host.Form.Session.IsProcessing);
+                Assert.Single(host.Form.Log.Datas);
+                Assert.True(HostedPlugin.Ui(() => host.Control<Button>("BtnProses").Enabled));
+                Assert.True(HostedPlugin.Ui(() => host.Control<ComboBox>("Category").Enabled));
+            }
+        }
+
+        [Fact]
         public void PressingTheButtonDuringTheDetailsStopsTheRun()
         {
             using (HostedPlugin host = HostedPlugin.Started(203))
@@ -77,6 +92,21 @@ namespace Tests
                 Assert.Empty(host.Form.Result.Datas);
                 Assert.Empty(LeadLists.Read(host.List.Id));
                 Assert.Equal(CT.Current.Start, HostedPlugin.Ui(() => host.Control<Button>("BtnProses").Text));
+            }
+        }
+
+        [Fact]
+        public void AListingThatFailsToLoadEndsTheRunWithTheLeadsSoFar()
+        {
+            using (HostedPlugin host = HostedPlugin.Started(209))
+            {
+                host.Form.Session.Cfg.FilterUrls = "*/listing-2.html";
+                host.Run();
+
+                Assert.Equal(new[] { "Sunrise Residences" }, host.Form.Result.Datas.Select(l => l.Name));
+                Assert.Single(LeadLists.Read(host.List.Id));
+                Assert.Equal(CT.Current.Start, HostedPlugin.Ui(() => host.Control<Button>("BtnProses").Text));
+                Assert.True(HostedPlugin.Ui(() => host.Control<ComboBox>("Category").Enabled));
             }
         }
 
