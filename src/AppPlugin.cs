@@ -44,9 +44,9 @@ public class AppPlugin : IPlugin2
 		{
 			FrmPlugin.Start();
 		}
-		catch (Exception result)
+		catch (Exception ex)
 		{
-			return Task.FromException(result);
+			return Task.FromException(ex);
 		}
 		return Task.CompletedTask;
 	}

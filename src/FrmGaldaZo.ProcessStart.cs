@@ -13,61 +13,61 @@ namespace Obsalin
         {
             public static CallSite<Action<CallSite, FrmGaldaZo, Account, object>> go;
         }
-        private static class q
+        private static class ResetCountSite
         {
-            public static CallSite<Action<CallSite, object, Account, string>> gp;
+            public static CallSite<Action<CallSite, object, Account, string>> MenuCount;
         }
-        private static class t
+        private static class ProcessStartSite
         {
-            public static CallSite<Action<CallSite, object, Account, string>> gs;
+            public static CallSite<Action<CallSite, object, Account, string>> MenuCount;
         }
         private static class u
         {
             public static CallSite<Action<CallSite, object, Account, string>> gt;
         }
-        private sealed partial class al : IAsyncStateMachine
+        private sealed partial class ProcessStartStateMachine : IAsyncStateMachine
         {
             void IAsyncStateMachine.MoveNext()
             {
-                int state = this.pw;
+                int state = this.State;
                 try
                 {
                     if (state != 0)
                     {
-                        this.pz = 0;
+                        this.step = 0;
                     }
                     try
                     {
                         TaskAwaiter<bool> awaiter;
                         if (state == 0)
                         {
-                            awaiter = this.qb;
-                            this.qb = default(TaskAwaiter<bool>);
-                            this.pw = state = -1;
+                            awaiter = this.initDriverAwaiter;
+                            this.initDriverAwaiter = default(TaskAwaiter<bool>);
+                            this.State = state = -1;
                             awaiter.GetResult();
                         }
                         else
                         {
-                            this.pz = 1;
-                            if (string.IsNullOrEmpty(this.py.SaveToList.Text))
+                            this.step = 1;
+                            if (string.IsNullOrEmpty(this.FrmPlugin.SaveToList.Text))
                             {
-                                this.py.ShowWarningDialog(BaseConfig<CT>.Current.SelectListBeforeStart, false);
+                                this.FrmPlugin.ShowWarningDialog(BaseConfig<CT>.Current.SelectListBeforeStart, false);
                             }
                             else
                             {
-                                this.pz = 2;
-                                this.py.BtnProses.Enabled = false;
-                                this.pz = 3;
-                                this.py.Session.Category = this.py.Category.Text;
-                                this.py.Session.TargetLimit = Convert.ToInt32(this.py.LimitResults.Text);
-                                this.py.Session.IsDebug = this.py.IsDebug.Checked;
-                                this.py.Session.IsLoadImage = this.py.IsLoadImages.Checked;
-                                this.pz = 4;
-                                this.py.Session.LastProcess = Module1.SERT("", 1936079806);
-                                this.py.AddLog(BaseConfig<CT>.Current.Starting, Module1.SERT("囪囍囅囌", 1860523683), true);
-                                if (t.gs == null)
+                                this.step = 2;
+                                this.FrmPlugin.BtnProses.Enabled = false;
+                                this.step = 3;
+                                this.FrmPlugin.Session.Category = this.FrmPlugin.Category.Text;
+                                this.FrmPlugin.Session.TargetLimit = Convert.ToInt32(this.FrmPlugin.LimitResults.Text);
+                                this.FrmPlugin.Session.IsDebug = this.FrmPlugin.IsDebug.Checked;
+                                this.FrmPlugin.Session.IsLoadImage = this.FrmPlugin.IsLoadImages.Checked;
+                                this.step = 4;
+                                this.FrmPlugin.Session.LastProcess = Module1.SERT("", 1936079806);
+                                this.FrmPlugin.AddLog(BaseConfig<CT>.Current.Starting, Module1.SERT("囪囍囅囌", 1860523683), true);
+                                if (ProcessStartSite.MenuCount == null)
                                 {
-                                    t.gs = CallSite<Action<CallSite, object, Account, string>>.Create(
+                                    ProcessStartSite.MenuCount = CallSite<Action<CallSite, object, Account, string>>.Create(
                                         Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(
                                             CSharpBinderFlags.ResultDiscarded,
                                             Module1.SERT("₤ₒ₃₺ₒₙ₂₣ₘₘₛ₃\u209E₇", 239542519),
@@ -80,54 +80,54 @@ namespace Obsalin
                                                 CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.Constant, null)
                                             }));
                                 }
-                                t.gs.Target(t.gs, this.py.FrmMenu, this.py.Account, Module1.SERT("૧", 1994197719));
-                                this.py.Log.ClearData();
-                                this.py.Result.ClearData();
-                                this.py.Session.Targets.Clear();
-                                if (this.py.LimitResults.Text == Module1.SERT("㖾", 881931662))
+                                ProcessStartSite.MenuCount.Target(ProcessStartSite.MenuCount, this.FrmPlugin.FrmMenu, this.FrmPlugin.Account, Module1.SERT("૧", 1994197719));
+                                this.FrmPlugin.Log.ClearData();
+                                this.FrmPlugin.Result.ClearData();
+                                this.FrmPlugin.Session.Targets.Clear();
+                                if (this.FrmPlugin.LimitResults.Text == Module1.SERT("㖾", 881931662))
                                 {
-                                    this.py.LimitResults.Text = Module1.SERT("\uED3B\uED3A", 1504898314);
+                                    this.FrmPlugin.LimitResults.Text = Module1.SERT("\uED3B\uED3A", 1504898314);
                                 }
-                                this.py.Session.SearchKeyword = "";
-                                this.py.Session.Category = this.py.Category.Text;
-                                this.py.Session.TargetLimit = Convert.ToInt32(this.py.LimitResults.Text);
-                                this.py.Session.ListIds = (from n in TreeviewHelper.Descendants(this.py.SaveToList.Nodes)
+                                this.FrmPlugin.Session.SearchKeyword = "";
+                                this.FrmPlugin.Session.Category = this.FrmPlugin.Category.Text;
+                                this.FrmPlugin.Session.TargetLimit = Convert.ToInt32(this.FrmPlugin.LimitResults.Text);
+                                this.FrmPlugin.Session.ListIds = (from n in TreeviewHelper.Descendants(this.FrmPlugin.SaveToList.Nodes)
                                                            where n.Checked
                                                            select n.Name).ToList<string>();
-                                this.py.Session.ListIdsStr = (from n in TreeviewHelper.Descendants(this.py.SaveToList.Nodes)
+                                this.FrmPlugin.Session.ListIdsStr = (from n in TreeviewHelper.Descendants(this.FrmPlugin.SaveToList.Nodes)
                                                               where n.Checked
                                                               select n.Text).ToList<string>();
-                                this.py.Session.IsDebug = this.py.IsDebug.Checked;
-                                this.py.Category.Enabled = false;
-                                this.py.LimitResults.Enabled = false;
-                                this.py.SaveToList.Enabled = false;
-                                this.py.BtnAddList.Enabled = false;
-                                this.py.BtnRefreshList.Enabled = false;
-                                this.py.BtnOtherOptions.Enabled = false;
-                                this.py.BtnActions.Enabled = false;
-                                this.py.Progres.Visible = false;
-                                this.py.BtnExportToExcel.Visible = this.py.Result.Datas.Count > 0;
-                                this.py.Session.Page = 1;
-                                this.py.Session.ScrollKe = 1;
-                                this.py.Session.IsProcessing = true;
-                                this.py.Session.IsStopScroll = false;
-                                this.py.BtnProses.Text = BaseConfig<CT>.Current.Stop;
-                                this.py.Session.JmlInsert = 0;
-                                this.py.Session.JmlUpdate = 0;
-                                this.py.Session.JmlIgnored = 0;
-                                this.pz = 5;
-                                this.py.timerSaveSetting.Enabled = true;
-                                this.py.timerSaveToDb.Enabled = true;
-                                this.py.Session.LastUpdate = DateTime.Now;
-                                this.py.SaveSession(false);
-                                this.pz = 6;
-                                awaiter = this.py.Browser.InitDriver("").GetAwaiter();
+                                this.FrmPlugin.Session.IsDebug = this.FrmPlugin.IsDebug.Checked;
+                                this.FrmPlugin.Category.Enabled = false;
+                                this.FrmPlugin.LimitResults.Enabled = false;
+                                this.FrmPlugin.SaveToList.Enabled = false;
+                                this.FrmPlugin.BtnAddList.Enabled = false;
+                                this.FrmPlugin.BtnRefreshList.Enabled = false;
+                                this.FrmPlugin.BtnOtherOptions.Enabled = false;
+                                this.FrmPlugin.BtnActions.Enabled = false;
+                                this.FrmPlugin.Progres.Visible = false;
+                                this.FrmPlugin.BtnExportToExcel.Visible = this.FrmPlugin.Result.Datas.Count > 0;
+                                this.FrmPlugin.Session.Page = 1;
+                                this.FrmPlugin.Session.ScrollKe = 1;
+                                this.FrmPlugin.Session.IsProcessing = true;
+                                this.FrmPlugin.Session.IsStopScroll = false;
+                                this.FrmPlugin.BtnProses.Text = BaseConfig<CT>.Current.Stop;
+                                this.FrmPlugin.Session.JmlInsert = 0;
+                                this.FrmPlugin.Session.JmlUpdate = 0;
+                                this.FrmPlugin.Session.JmlIgnored = 0;
+                                this.step = 5;
+                                this.FrmPlugin.timerSaveSetting.Enabled = true;
+                                this.FrmPlugin.timerSaveToDb.Enabled = true;
+                                this.FrmPlugin.Session.LastUpdate = DateTime.Now;
+                                this.FrmPlugin.SaveSession(false);
+                                this.step = 6;
+                                awaiter = this.FrmPlugin.Browser.InitDriver("").GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
-                                    this.pw = state = 0;
-                                    this.qb = awaiter;
-                                    al machine = this;
-                                    this.px.AwaitUnsafeOnCompleted<TaskAwaiter<bool>, al>(ref awaiter, ref machine);
+                                    this.State = state = 0;
+                                    this.initDriverAwaiter = awaiter;
+                                    ProcessStartStateMachine machine = this;
+                                    this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<bool>, ProcessStartStateMachine>(ref awaiter, ref machine);
                                     return;
                                 }
                                 awaiter.GetResult();
@@ -136,20 +136,20 @@ namespace Obsalin
                     }
                     catch (Exception ex)
                     {
-                        this.qa = ex;
-                        string message = string.Format(Module1.SERT("ﵖﵱﵤﵷﵱﵖﵦﵷﵤﵵﵠﴥﵶﵱﵠﵵﴥﵾﴵﵸﴥ﴿ﴥﵾﴴﵸ", 92601605), (object)this.pz, (object)this.qa.Message);
-                        this.py.AddLog(message, Module1.SERT("\uE171\uE146\uE146\uE15B\uE146", 1386406196), true);
-                        this.py.ProcessReset();
+                        this.error = ex;
+                        string message = string.Format(Module1.SERT("ﵖﵱﵤﵷﵱﵖﵦﵷﵤﵵﵠﴥﵶﵱﵠﵵﴥﵾﴵﵸﴥ﴿ﴥﵾﴴﵸ", 92601605), (object)this.step, (object)this.error.Message);
+                        this.FrmPlugin.AddLog(message, Module1.SERT("\uE171\uE146\uE146\uE15B\uE146", 1386406196), true);
+                        this.FrmPlugin.ProcessReset();
                     }
                 }
                 catch (Exception exception)
                 {
-                    this.pw = -2;
-                    this.px.SetException(exception);
+                    this.State = -2;
+                    this.Builder.SetException(exception);
                     return;
                 }
-                this.pw = -2;
-                this.px.SetResult();
+                this.State = -2;
+                this.Builder.SetResult();
             }
             [DebuggerHidden]
             void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)

@@ -74,9 +74,9 @@ namespace Obsalin
         /// </summary>
         public void ResetCount()
         {
-            if (q.gp == null)
+            if (ResetCountSite.MenuCount == null)
             {
-                q.gp = CallSite<Action<CallSite, object, Account, string>>.Create(
+                ResetCountSite.MenuCount = CallSite<Action<CallSite, object, Account, string>>.Create(
                     Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(
                         CSharpBinderFlags.ResultDiscarded,
                         Module1.SERT("₤ₒ₃₺ₒₙ₂₣ₘₘₛ₃\u209E₇", 239542519),
@@ -89,7 +89,7 @@ namespace Obsalin
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.Constant, null)
                         }));
             }
-            q.gp.Target(q.gp, FrmMenu, Account, Module1.SERT("૧", 1994197719));
+            ResetCountSite.MenuCount.Target(ResetCountSite.MenuCount, FrmMenu, Account, Module1.SERT("૧", 1994197719));
         }
 
         private void AddLog(string message, string type, bool writeConsole)
@@ -258,27 +258,27 @@ namespace Obsalin
 
         private Task ProcessStart()
         {
-            al stateMachine = new al();
-            stateMachine.px = AsyncTaskMethodBuilder.Create();
-            stateMachine.py = this;
-            stateMachine.pw = -1;
-            stateMachine.px.Start(ref stateMachine);
-            return stateMachine.px.Task;
+            ProcessStartStateMachine stateMachine = new ProcessStartStateMachine();
+            stateMachine.Builder = AsyncTaskMethodBuilder.Create();
+            stateMachine.FrmPlugin = this;
+            stateMachine.State = -1;
+            stateMachine.Builder.Start(ref stateMachine);
+            return stateMachine.Builder.Task;
         }
 
-        private sealed partial class al
+        private sealed partial class ProcessStartStateMachine
         {
-            public int pw;
+            public int State;
 
-            public AsyncTaskMethodBuilder px;
+            public AsyncTaskMethodBuilder Builder;
 
-            public FrmGaldaZo py;
+            public FrmGaldaZo FrmPlugin;
 
-            private int pz;
+            private int step;
 
-            private Exception qa;
+            private Exception error;
 
-            private TaskAwaiter<bool> qb;
+            private TaskAwaiter<bool> initDriverAwaiter;
         }
 
         private string GetCategoryId(string Category)
