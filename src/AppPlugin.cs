@@ -25,9 +25,8 @@ public class AppPlugin : IPlugin2
 
 	public string Name()
 	{
-		string text = Account.Code;
 		// The name is the account code, a separator, then the account id.
-		return text + Module1.SERT("\uEAFC", 1196092113) + Account.Id;
+		return Account.Code + Module1.SERT("\uEAFC", 1196092113) + Account.Id;
 	}
 
 	public FrmTemplate PluginForm()

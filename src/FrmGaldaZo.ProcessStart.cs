@@ -93,10 +93,10 @@ namespace Obsalin
                                 this.FrmPlugin.Session.TargetLimit = Convert.ToInt32(this.FrmPlugin.LimitResults.Text);
                                 this.FrmPlugin.Session.ListIds = (from n in TreeviewHelper.Descendants(this.FrmPlugin.SaveToList.Nodes)
                                                            where n.Checked
-                                                           select n.Name).ToList<string>();
+                                                           select n.Name).ToList();
                                 this.FrmPlugin.Session.ListIdsStr = (from n in TreeviewHelper.Descendants(this.FrmPlugin.SaveToList.Nodes)
                                                               where n.Checked
-                                                              select n.Text).ToList<string>();
+                                                              select n.Text).ToList();
                                 this.FrmPlugin.Session.IsDebug = this.FrmPlugin.IsDebug.Checked;
                                 this.FrmPlugin.Category.Enabled = false;
                                 this.FrmPlugin.LimitResults.Enabled = false;
@@ -127,7 +127,7 @@ namespace Obsalin
                                     this.State = state = 0;
                                     this.initDriverAwaiter = awaiter;
                                     ProcessStartStateMachine machine = this;
-                                    this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<bool>, ProcessStartStateMachine>(ref awaiter, ref machine);
+                                    this.Builder.AwaitUnsafeOnCompleted(ref awaiter, ref machine);
                                     return;
                                 }
                                 awaiter.GetResult();
@@ -137,7 +137,7 @@ namespace Obsalin
                     catch (Exception ex)
                     {
                         this.error = ex;
-                        string message = string.Format(Module1.SERT("ﵖﵱﵤﵷﵱﵖﵦﵷﵤﵵﵠﴥﵶﵱﵠﵵﴥﵾﴵﵸﴥ﴿ﴥﵾﴴﵸ", 92601605), (object)this.step, (object)this.error.Message);
+                        string message = string.Format(Module1.SERT("ﵖﵱﵤﵷﵱﵖﵦﵷﵤﵵﵠﴥﵶﵱﵠﵵﴥﵾﴵﵸﴥ﴿ﴥﵾﴴﵸ", 92601605), this.step, this.error.Message);
                         this.FrmPlugin.AddLog(message, Module1.SERT("\uE171\uE146\uE146\uE15B\uE146", 1386406196), true);
                         this.FrmPlugin.ProcessReset();
                     }

@@ -163,7 +163,7 @@ namespace Obsalin
                         }
                     }
                     step = 12;
-                    Lead existing = this.Result.Datas.FirstOrDefault((Lead x) => x.ExtId == Dt.ExtId);
+                    Lead existing = this.Result.Datas.FirstOrDefault(x => x.ExtId == Dt.ExtId);
                     if (existing != null)
                     {
                         this.AddLog(string.Format(Module1.SERT("┺┘┉┹┘┉├└┑╝┎┉┘┍╝┆╍─╝╇╝┆╌─╝═╝┆╏─", 691742077), step, Dt.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData), Module1.SERT("\u124Fቨበቩ", 701895174), true);
@@ -176,7 +176,7 @@ namespace Obsalin
                         if (!string.IsNullOrEmpty(Dt.ExtId))
                         {
                             step = 19;
-                            this.Session.Targets.RemoveAll((LeadTarget t) => t.Url == Dt.Url);
+                            this.Session.Targets.RemoveAll(t => t.Url == Dt.Url);
                             this.Result.AddData(Dt);
                             TabResult tabRes = new TabResult
                             {
@@ -227,7 +227,7 @@ namespace Obsalin
                 step = 21;
                 int timeout = 10000;
                 int waited = 0;
-                while (waited < timeout / 100 && this.Result.Datas.Where((Lead x) => x.Progres < 2).Count() != 0)
+                while (waited < timeout / 100 && this.Result.Datas.Where(x => x.Progres < 2).Count() != 0)
                 {
                     await Task.Delay(100);
                     waited++;
