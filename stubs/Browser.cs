@@ -16,6 +16,7 @@ namespace Obsalin.Shared
         private IBrowser chromium;
         private IPage page;
         private string[] blockedPatterns = new string[0];
+        private Task navigation = Task.CompletedTask;
 
         public Browser()
         {
@@ -66,10 +67,12 @@ namespace Obsalin.Shared
             blockedPatterns = patterns;
         }
 
+        /// <summary>Navigations run in the order they are called, as the control's do, so the last one called ends on its page.</summary>
         public async Task NavigateAndWaitAsync(string url, int timeoutMs)
         {
             address.Text = url;
-            await page.GoToAsync(url, timeoutMs);
+            navigation = navigation.ContinueWith(previous => page.GoToAsync(url, timeoutMs), TaskScheduler.Default).Unwrap();
+            await navigation;
         }
 
         public void Navigate(string url)
